@@ -9,17 +9,26 @@ using AutoMapper;
 using Common.Logging;
 using JetBrains.Annotations;
 using SYRATO.CommonExtensions;
-using SYRATO.Jps2Access.Components.CommonDataAccess_.Migrations;
-using SYRATO.Jps2Access.Components.CommonDataAccess_.VxsDatabase;
+using SYRATO.Jps2Access.Components.CommonDataAccess.Migrations;
+using SYRATO.Jps2Access.Components.CommonDataAccess.VxsDatabase;
 using SYRATO.Jps2Access.Contracts.DataContracts;
 using SYRATO.Jps2Access.Contracts.DataContracts.VxsDb;
 using SYRATO.Jps2Access.Contracts.OperationContracts;
 using SYRATO.Jps2Access.Contracts.SharedContracts;
 
-namespace SYRATO.Jps2Access.Components.CommonDataAccess_
+namespace SYRATO.Jps2Access.Components.CommonDataAccess
 {
     public class CommonDataAccess : ICommonDataAccess
     {
+        static CommonDataAccess()
+        {
+            Mapper.Initialize(cfg =>
+                              {
+                                  cfg.CreateMap<WptWebAccessSync, WebAccessSync>();
+                                  cfg.CreateMap<WebAccessSync, WptWebAccessSync>();
+                              });
+        }
+
         private ILog _logger;
         private ILog Logger
         {

@@ -1,11 +1,11 @@
 using System.Data.Entity.Migrations;
 using System.Data.Entity;
-using SYRATO.Jps2Access.Components.CommonDataAccess_.VxsDatabase;
-using SYRATO.Jps2Access.Components.CommonDataAccess_.Migrations;
+using SYRATO.Jps2Access.Components.CommonDataAccess.VxsDatabase;
+using SYRATO.Jps2Access.Components.CommonDataAccess.Migrations;
 using System;
 using System.Data.Entity.Infrastructure;
 
-namespace SYRATO.Jps2Access.Components.CommonDataAccess_
+namespace SYRATO.Jps2Access.Components.CommonDataAccess
 {
     public class VcsContextInitializer : IDatabaseInitializer<VxsContext>
     {

@@ -4,62 +4,7 @@ using SYRATO.Jps2Access.Contracts.DataContracts.VxsDb;
 
 namespace SYRATO.Jps2Access.Components.CommonDataAccess_.VxsDatabase
 {
-    // Q_Company
-    internal class QCompanyMapping : EntityTypeConfiguration<QCompany>
-    {
-        /// <summary>
-        /// Default schema is "dbo". Unlike the other mappings, this one has no separate
-        /// parameterless constructor, so both the context and CreateModel reach it through this
-        /// single signature.
-        /// </summary>
-        public QCompanyMapping(string schema = "dbo")
-        {
-            // The table name is built by plain concatenation. The schema string must therefore be
-            // a bare schema name with no trailing dot, or the result will not name an existing
-            // table.
-            ToTable(schema + ".Q_Company");
-            // The key spans every required column, not just RecordID. Entity Framework treats two
-            // rows as the same entity only when all ten values match. Editing any of these columns
-            // on a tracked entity changes its identity rather than updating it in place.
-            HasKey(x => new { x.RecordId, x.CompAddrId, x.CompCompId, x.CompCurr1Decimals, x.CompCurr2Decimals, x.CompEnableCurr2, x.CompCurr1Id, x.CompCurr2Id, x.CompDefpaymentCond, x.AnspDied });
-
-            // Required columns must be non-null on insert. Entity Framework validates this before
-            // it sends the command.
-            Property(x => x.RecordId).HasColumnName("RecordID").IsRequired();
-            Property(x => x.CompAddrId).HasColumnName("CompAddrID").IsRequired();
-            Property(x => x.CompCompId).HasColumnName("CompCompId").IsRequired();
-            // The HasMaxLength values are checked by Entity Framework validation on SaveChanges. A
-            // 51-character description here fails validation before it reaches the database.
-            Property(x => x.CompDescription1).HasColumnName("CompDescription1").IsOptional().HasMaxLength(50);
-            Property(x => x.CompDescription2).HasColumnName("CompDescription2").IsOptional().HasMaxLength(50);
-            Property(x => x.CompDescription3).HasColumnName("CompDescription3").IsOptional().HasMaxLength(50);
-            Property(x => x.CompDescription4).HasColumnName("CompDescription4").IsOptional().HasMaxLength(50);
-            Property(x => x.AdreStrasse).HasColumnName("AdreStrasse").IsOptional().HasMaxLength(250);
-            // Only five characters are allowed, so a country value longer than that is rejected on
-            // save.
-            Property(x => x.AdreLand).HasColumnName("AdreLand").IsOptional().HasMaxLength(5);
-            Property(x => x.AdrePlz).HasColumnName("AdrePlz").IsOptional().HasMaxLength(10);
-            Property(x => x.AdreOrt).HasColumnName("AdreOrt").IsOptional().HasMaxLength(50);
-            Property(x => x.AdrePfPlz).HasColumnName("AdrePfPlz").IsOptional().HasMaxLength(10);
-            Property(x => x.AdrePostfach).HasColumnName("AdrePostfach").IsOptional().HasMaxLength(50);
-            Property(x => x.CompCurr1Symbol).HasColumnName("CompCurr1Symbol").IsOptional().HasMaxLength(5);
-            Property(x => x.CompCurr2Symbol).HasColumnName("CompCurr2Symbol").IsOptional().HasMaxLength(5);
-            Property(x => x.CompCurr1Decimals).HasColumnName("CompCurr1Decimals").IsRequired();
-            Property(x => x.CompCurr2Decimals).HasColumnName("CompCurr2Decimals").IsRequired();
-            // This is the only optional column in the currency block, so code reading it must
-            // handle null even when both currency IDs are set.
-            Property(x => x.CompCurrFactor).HasColumnName("CompCurrFactor").IsOptional();
-            Property(x => x.CompEnableCurr2).HasColumnName("CompEnableCurr2").IsRequired();
-            Property(x => x.CompCurr1Id).HasColumnName("CompCurr1ID").IsRequired();
-            Property(x => x.CompCurr2Id).HasColumnName("CompCurr2ID").IsRequired();
-            Property(x => x.CompPostageAdress).HasColumnName("CompPostageAdress").IsOptional().HasMaxLength(250);
-            Property(x => x.CompDefpaymentCond).HasColumnName("CompDefpaymentCond").IsRequired();
-            // This column is part of the composite key above, so it cannot be left null or changed
-            // on an attached entity.
-            Property(x => x.AnspDied).HasColumnName("AnspDied").IsRequired();
-            Property(x => x.CompDbName).HasColumnName("CompDbName").IsOptional().HasMaxLength(50);
-        }
-    }    // WptJobGroup
+    // WptJobGroup
     /// <summary>
     /// Each mapping's parameterless constructor forwards to "dbo", so OnModelCreating always maps
     /// to the dbo schema. Other schemas are reachable only through CreateModel.
@@ -292,67 +237,6 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess_.VxsDatabase
             Property(x => x.WotiJDescription6).HasColumnName("wotiJDescription6").IsOptional().HasMaxLength(50);
             Property(x => x.WotiAssignedName).HasColumnName("wotiAssignedName").IsOptional();
             Property(x => x.WotiAssignedNameAdd).HasColumnName("wotiAssignedNameAdd").IsOptional();
-        }
-    }    // WptWorkingTimeModel
-    internal class WptWorkingTimeModelMapping : EntityTypeConfiguration<WptWorkingTimeModel>
-    {
-        public WptWorkingTimeModelMapping()
-            : this("dbo")
-        {
-        }
-
-        public WptWorkingTimeModelMapping(string schema)
-        {
-            ToTable(schema + ".WptWorkingTimeModel");
-            // The time-model table is keyed by RecordID alone.
-            HasKey(x => new { x.RecordId });
-
-            Property(x => x.RecordId).HasColumnName("RecordID").IsRequired();
-            Property(x => x.WomoAutosaveTime).HasColumnName("WomoAutosaveTime").IsOptional();
-            Property(x => x.WomoAutorefreshTime).HasColumnName("WomoAutorefreshTime").IsOptional();
-            Property(x => x.WomoMaxDaysToDisplay).HasColumnName("WomoMaxDaysToDisplay").IsOptional();
-            // The first workday of the week is stored as text of up to twenty characters, not as a
-            // number.
-            Property(x => x.WomoFirstWorkDayOfWeek).HasColumnName("WomoFirstWorkDayOfWeek").IsOptional().HasMaxLength(20);
-            Property(x => x.WomoDefaultTimeFrom).HasColumnName("WomoDefaultTimeFrom").IsOptional();
-            Property(x => x.WomoDefaultTimeTo).HasColumnName("WomoDefaultTimeTo").IsOptional();
-            // The default break is text of at most five characters, while the default from and to
-            // times have no length limit here.
-            Property(x => x.WomoDefaultBreakTime).HasColumnName("WomoDefaultBreakTime").IsOptional().HasMaxLength(5);
-            Property(x => x.WomoDefaultPaidBreak).HasColumnName("WomoDefaultPaidBreak").IsOptional();
-            Property(x => x.WomoNormalPaidBreak).HasColumnName("WomoNormalPaidBreak").IsOptional();
-            Property(x => x.WomoDefaultTimeOff).HasColumnName("WomoDefaultTimeOff").IsOptional();
-            Property(x => x.WomoDefaultTimeOn).HasColumnName("WomoDefaultTimeOn").IsOptional();
-            Property(x => x.WomoRessDefaultId).HasColumnName("WomoRessDefaultID").IsOptional();
-            Property(x => x.WomoDefaultComp1).HasColumnName("WomoDefaultComp1").IsOptional();
-            Property(x => x.WomoDefaultComp2).HasColumnName("WomoDefaultComp2").IsOptional();
-            Property(x => x.WomoDefaultComp3).HasColumnName("WomoDefaultComp3").IsOptional();
-            Property(x => x.WomoDefaultComp4).HasColumnName("WomoDefaultComp4").IsOptional();
-            Property(x => x.WomoDefaultComp5).HasColumnName("WomoDefaultComp5").IsOptional();
-            Property(x => x.WomoDefaultComp6).HasColumnName("WomoDefaultComp6").IsOptional();
-            Property(x => x.WomoNrOfCompToSelect).HasColumnName("WomoNrOfCompToSelect").IsOptional();
-            // There is one norm column per weekday, Saturday through Friday, all optional, so a
-            // missing day reads as null rather than zero.
-            Property(x => x.WomoTimeNormSat).HasColumnName("WomoTimeNormSat").IsOptional();
-            Property(x => x.WomoTimeNormSun).HasColumnName("WomoTimeNormSun").IsOptional();
-            Property(x => x.WomoTimeNormMo).HasColumnName("WomoTimeNormMo").IsOptional();
-            Property(x => x.WomoTimeNormDi).HasColumnName("WomoTimeNormDi").IsOptional();
-            Property(x => x.WomoTimeNormMi).HasColumnName("WomoTimeNormMi").IsOptional();
-            Property(x => x.WomoTimeNormDo).HasColumnName("WomoTimeNormDo").IsOptional();
-            Property(x => x.WomoTimeNormFr).HasColumnName("WomoTimeNormFr").IsOptional();
-            Property(x => x.WomoNormFreizeit).HasColumnName("WomoNormFreizeit").IsOptional();
-            Property(x => x.WomoNormUlaub).HasColumnName("WomoNormUlaub").IsOptional();
-            Property(x => x.WomoNormKrank).HasColumnName("WomoNormKrank").IsOptional();
-            Property(x => x.WomoNormWeiterbildung).HasColumnName("WomoNormWeiterbildung").IsOptional();
-            Property(x => x.WomoNormUberstunden).HasColumnName("WomoNormUberstunden").IsOptional();
-            Property(x => x.WomoNormUberstundenAbbau).HasColumnName("WomoNormUberstundenAbbau").IsOptional();
-            Property(x => x.WomoNoJobWorkingHour).HasColumnName("WomoNoJobWorkingHour").IsOptional();
-            Property(x => x.WomoJobGroupIndex).HasColumnName("WomoJobGroupIndex").IsOptional();
-            Property(x => x.WomoAllowEntry).HasColumnName("WomoAllowEntry").IsOptional();
-            Property(x => x.WomoDbName).HasColumnName("WomoDbName").IsOptional().HasMaxLength(50);
-            // The date is stored as text of at most ten characters, which fits a form such as
-            // "2024-01-31" but nothing longer.
-            Property(x => x.WomoDbDate).HasColumnName("WomoDbDate").IsOptional().HasMaxLength(10);
         }
     }    // WptWoTiMoWeek
     internal class WptWoTiMoWeekMapping : EntityTypeConfiguration<WptWoTiMoWeek>

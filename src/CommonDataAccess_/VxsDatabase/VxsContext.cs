@@ -2,7 +2,7 @@ using System.Data.Entity;
 using System.Data.Entity.ModelConfiguration.Conventions;
 using SYRATO.Jps2Access.Contracts.DataContracts.VxsDb;
 
-namespace SYRATO.Jps2Access.Components.CommonDataAccess_.VxsDatabase
+namespace SYRATO.Jps2Access.Components.CommonDataAccess.VxsDatabase
 {
     /// <summary>
     /// This context maps the eleven tables through the mapping classes. The initializer set in the

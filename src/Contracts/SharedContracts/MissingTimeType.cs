@@ -1,0 +1,8 @@
+namespace SYRATO.Jps2Access.Contracts.SharedContracts
+{
+    public enum MissingTimeType
+    {
+        Vacation,
+        DoctorAppointment
+    }
+}
