@@ -11,6 +11,7 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess.Migrations
             // With automatic migrations on, model changes without an explicit migration are
             // applied on update instead of raising an error.
             AutomaticMigrationsEnabled = true;
+            AutomaticMigrationDataLossAllowed = true;
         }
 
         protected override void Seed(VxsContext context)
