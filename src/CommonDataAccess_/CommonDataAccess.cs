@@ -144,10 +144,9 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
                                                                                        new { comp = workRessource.WResCompanyId, re = workRessource.WResRessourceId }
                                                  select new WorkRessourceLink
                                                         {
-                                                            // This cast fails when a resource has no
-                                                            // available-from date; such resources must not reach
-                                                            // this projection.
-                                                            AvailableSince = (DateTime)workRessource.WResAvailFrom,
+                                                            // A resource with no available-from date is
+                                                            // available since DateTime.MinValue.
+                                                            AvailableSince = workRessource.WResAvailFrom ?? DateTime.MinValue,
                                                             AvailableUntil = workRessource.WResAvailTo,
                                                             CompanyId = workRessource.WResCompanyId,
                                                             RessourceId = workRessource.WResRessourceId,
@@ -172,7 +171,7 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
                                                                                          }
                                                    select new WorkRessourceLink
                                                           {
-                                                              AvailableSince = (DateTime)workRessource.WResAvailFrom,
+                                                              AvailableSince = workRessource.WResAvailFrom ?? DateTime.MinValue,
                                                               AvailableUntil = workRessource.WResAvailTo,
                                                               CompanyId = workRessource.WResCompanyId,
                                                               RessourceId = workRessource.WResRessourceId,
@@ -417,7 +416,7 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
                                                                                        new { comp = workRessource.WResCompanyId, re = workRessource.WResRessourceId }
                                                 select new WorkRessourceLink
                                                        {
-                                                           AvailableSince = (DateTime)workRessource.WResAvailFrom,
+                                                           AvailableSince = workRessource.WResAvailFrom ?? DateTime.MinValue,
                                                            AvailableUntil = workRessource.WResAvailTo,
                                                            CompanyId = workRessource.WResCompanyId,
                                                            RessourceId = workRessource.WResRessourceId,
@@ -436,7 +435,7 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
                                                                                         }
                                                   select new WorkRessourceLink
                                                          {
-                                                             AvailableSince = (DateTime)workRessource.WResAvailFrom,
+                                                             AvailableSince = workRessource.WResAvailFrom ?? DateTime.MinValue,
                                                              AvailableUntil = workRessource.WResAvailTo,
                                                              CompanyId = workRessource.WResCompanyId,
                                                              RessourceId = workRessource.WResRessourceId,

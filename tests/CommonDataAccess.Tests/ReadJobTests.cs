@@ -55,8 +55,8 @@ namespace CommonDataAccess.Tests
 
         /// <summary>
         /// Active group 1 reaches resource 1 both directly and through resource group 100, resource
-        /// 5 directly; resource 2 (model 0) through the group; resource 3 only from inactive group 2;
-        /// resource 4 is disabled.
+        /// 5 (no available-from date) directly; resource 2 (model 0) through the group; resource 3
+        /// only from inactive group 2; resource 4 is disabled.
         /// </summary>
         private void AddResources()
         {
@@ -67,7 +67,7 @@ namespace CommonDataAccess.Tests
                     new WptRessource { WResCompanyId = 1, WResRessourceId = 2, WResRessorceGroup = 100, WResAvailFrom = since },
                     new WptRessource { WResCompanyId = 1, WResRessourceId = 3, WResRessorceGroup = 200, WResWorkingTimeModell = 4, WResAvailFrom = since },
                     new WptRessource { WResCompanyId = 1, WResRessourceId = 4, WResRessorceGroup = 100, WResWorkingTimeModell = 5, WResAvailFrom = since, WResDisabled = true },
-                    new WptRessource { WResCompanyId = 1, WResRessourceId = 5, WResRessorceGroup = 300, WResWorkingTimeModell = 2, WResAvailFrom = since },
+                    new WptRessource { WResCompanyId = 1, WResRessourceId = 5, WResRessorceGroup = 300, WResWorkingTimeModell = 2 },
                     new WptJobGrpToRess { WjReCompanyId = 1, WjReJGrGroupId = 1, WjReRessourceId = 1 },
                     new WptJobGrpToRess { WjReCompanyId = 1, WjReJGrGroupId = 1, WjReRessourceId = 5 },
                     new WptJobGrpToRess { WjReCompanyId = 1, WjReJGrGroupId = 2, WjReRessourceId = 3 },
@@ -84,6 +84,7 @@ namespace CommonDataAccess.Tests
             Assert.Equal(new[] { 1, 5 }, ressources.Select(x => x.RessourceId));
             Assert.Equal((100, 3, new DateTime(2024, 1, 1), (DateTime?)new DateTime(2025, 1, 1)),
                          (ressources[0].RessourceGroupId, ressources[0].WorkingTimeModelId, ressources[0].AvailableSince, ressources[0].AvailableUntil));
+            Assert.Equal(DateTime.MinValue, ressources[1].AvailableSince);
         }
 
         [Fact]
