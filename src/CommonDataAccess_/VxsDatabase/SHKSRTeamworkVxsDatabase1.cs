@@ -176,10 +176,8 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess_.VxsDatabase
             HasKey(x => new { x.RecordId });
 
             Property(x => x.RecordId).HasColumnName("RecordID").IsRequired();
-            // RessKz is configured again on the next line with a different column name. The later
-            // call is the one in effect.
             Property(x => x.RessKz).HasColumnName("RessKz").IsOptional().HasMaxLength(50);
-            Property(x => x.RessKz).HasColumnName("RessSearch").IsOptional().HasMaxLength(50);
+            Property(x => x.RessSearch).HasColumnName("RessSearch").IsOptional().HasMaxLength(50);
             Property(x => x.RessName).HasColumnName("RessName").IsOptional().HasMaxLength(100);
             Property(x => x.RessAdresse).HasColumnName("RessAdresse").IsOptional().HasMaxLength(250);
             Property(x => x.RessPlz).HasColumnName("RessPlz").IsOptional().HasMaxLength(20);
