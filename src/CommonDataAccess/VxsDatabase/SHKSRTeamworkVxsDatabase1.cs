@@ -2,7 +2,7 @@ using System.Data.Entity.ModelConfiguration;
 using System.ComponentModel.DataAnnotations.Schema;
 using SYRATO.Jps2Access.Contracts.DataContracts.VxsDb;
 
-namespace SYRATO.Jps2Access.Components.CommonDataAccess_.VxsDatabase
+namespace SYRATO.Jps2Access.Components.CommonDataAccess.VxsDatabase
 {
     // WptJobGroup
     /// <summary>
