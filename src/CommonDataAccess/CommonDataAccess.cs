@@ -132,57 +132,57 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
                 // Resources reach active job groups in two ways: directly through
                 // job-group-to-resource links, or indirectly through the resource group assigned
                 // to the job group. Both paths are united.
-                var ressourcesFromDirectLinks = from jobGroup in aktiveJobgroups
-                                                join jobGroupToRes in context.WptJobGrpToResses on new { comp = jobGroup.WjGrCompanyId, gr = jobGroup.WjGrGroupId }
-                                                                                                equals
-                                                                                                new { comp = jobGroupToRes.WjReCompanyId, gr = jobGroupToRes.WjReJGrGroupId }
-                                                                                                select jobGroupToRes;
-
-                var ressourcesFromDirectLinks2 = from r in ressourcesFromDirectLinks
-                                                 join workRessource in aktiveRessources on new { comp = r.WjReCompanyId, re = r.WjReRessourceId }
+                var jobGroupToResses = from jobGroup in aktiveJobgroups
+                                       join jobGroupToRes in context.WptJobGrpToResses on new { comp = jobGroup.WjGrCompanyId, gr = jobGroup.WjGrGroupId }
                                                                                        equals
-                                                                                       new { comp = workRessource.WResCompanyId, re = workRessource.WResRessourceId }
-                                                 select new WorkRessourceLink
-                                                        {
-                                                            // A resource with no available-from date is
-                                                            // available since DateTime.MinValue.
-                                                            AvailableSince = workRessource.WResAvailFrom ?? DateTime.MinValue,
-                                                            AvailableUntil = workRessource.WResAvailTo,
-                                                            CompanyId = workRessource.WResCompanyId,
-                                                            RessourceId = workRessource.WResRessourceId,
-                                                            RessourceGroupId = workRessource.WResRessorceGroup,
-                                                            WorkingTimeModelId = workRessource.WResWorkingTimeModell
-                                                        };
+                                                                                       new { comp = jobGroupToRes.WjReCompanyId, gr = jobGroupToRes.WjReJGrGroupId }
+                                                                                       select jobGroupToRes;
+
+                var ressourcesFromDirectLinks = from r in jobGroupToResses
+                                                join workRessource in aktiveRessources on new { comp = r.WjReCompanyId, re = r.WjReRessourceId }
+                                                                                      equals
+                                                                                      new { comp = workRessource.WResCompanyId, re = workRessource.WResRessourceId }
+                                                select new WorkRessourceLink
+                                                       {
+                                                           // A resource with no available-from date is
+                                                           // available since DateTime.MinValue.
+                                                           AvailableSince = workRessource.WResAvailFrom ?? DateTime.MinValue,
+                                                           AvailableUntil = workRessource.WResAvailTo,
+                                                           CompanyId = workRessource.WResCompanyId,
+                                                           RessourceId = workRessource.WResRessourceId,
+                                                           RessourceGroupId = workRessource.WResRessorceGroup,
+                                                           WorkingTimeModelId = workRessource.WResWorkingTimeModell
+                                                       };
 
 
-                var ressourcesFromIndirectLinks = from jobGroup in aktiveJobgroups
-                                                  join jobRessGroup in context.WptJobToRessGrps on new { comp = jobGroup.WjGrCompanyId, gr = jobGroup.WjGrGroupId }
-                                                                                                equals
-                                                                                                new { comp = jobRessGroup.WJtRCompanyId, gr = jobRessGroup.WJtRJobGrpId }
-                                                  select jobRessGroup;
+                var jobToRessGrps = from jobGroup in aktiveJobgroups
+                                    join jobRessGroup in context.WptJobToRessGrps on new { comp = jobGroup.WjGrCompanyId, gr = jobGroup.WjGrGroupId }
+                                                                                  equals
+                                                                                  new { comp = jobRessGroup.WJtRCompanyId, gr = jobRessGroup.WJtRJobGrpId }
+                                    select jobRessGroup;
 
-                var ressourcesFromIndirectLinks2 = from r in ressourcesFromIndirectLinks
-                                                   join workRessource in aktiveRessources on new { comp = r.WJtRCompanyId, re = r.WJtRRessGrpId }
-                                                                                         equals
-                                                                                         new
-                                                                                         {
-                                                                                             comp = workRessource.WResCompanyId,
-                                                                                             re = workRessource.WResRessorceGroup
-                                                                                         }
-                                                   select new WorkRessourceLink
-                                                          {
-                                                              AvailableSince = workRessource.WResAvailFrom ?? DateTime.MinValue,
-                                                              AvailableUntil = workRessource.WResAvailTo,
-                                                              CompanyId = workRessource.WResCompanyId,
-                                                              RessourceId = workRessource.WResRessourceId,
-                                                              RessourceGroupId = workRessource.WResRessorceGroup,
-                                                              WorkingTimeModelId = workRessource.WResWorkingTimeModell
-                                                          };
+                var ressourcesFromIndirectLinks = from r in jobToRessGrps
+                                                  join workRessource in aktiveRessources on new { comp = r.WJtRCompanyId, re = r.WJtRRessGrpId }
+                                                                                        equals
+                                                                                        new
+                                                                                        {
+                                                                                            comp = workRessource.WResCompanyId,
+                                                                                            re = workRessource.WResRessorceGroup
+                                                                                        }
+                                                  select new WorkRessourceLink
+                                                         {
+                                                             AvailableSince = workRessource.WResAvailFrom ?? DateTime.MinValue,
+                                                             AvailableUntil = workRessource.WResAvailTo,
+                                                             CompanyId = workRessource.WResCompanyId,
+                                                             RessourceId = workRessource.WResRessourceId,
+                                                             RessourceGroupId = workRessource.WResRessorceGroup,
+                                                             WorkingTimeModelId = workRessource.WResWorkingTimeModell
+                                                         };
 
                 // Union removes duplicates, so a resource reached by both paths appears once.
                 // Resources without a working-time model (id 0 or less) are left out here, but not
                 // in GetJobgroupRessources.
-                result.AddRange(ressourcesFromDirectLinks2.Union(ressourcesFromIndirectLinks2).Where(x => x.WorkingTimeModelId > 0));
+                result.AddRange(ressourcesFromDirectLinks.Union(ressourcesFromIndirectLinks).Where(x => x.WorkingTimeModelId > 0));
             }
 
             return result;
@@ -209,16 +209,16 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
                                                                                    Key = key,
                                                                                    Weeks = keyValues
                                                                                })
-                                       .Select(result1 => new WorkingTimeModelLink
-                                                          {
-                                                              CompanyId = result1.Key.WTmWCompanyId,
-                                                              WorkingTimeModelId = result1.Key.WTmWModellId,
-                                                              WeeksOfWorkingTimeModel = result1.Weeks.Select(weekelement => new WeekOfWorkingTimeModel
-                                                                                                                            {
-                                                                                                                                Week = weekelement.WTmWWeek - 1,
-                                                                                                                                DailyWorkingTimes = ExtractWeekDayWorkingTimes(weekelement)
-                                                                                                                            })
-                                                          }));
+                                       .Select(model => new WorkingTimeModelLink
+                                                        {
+                                                            CompanyId = model.Key.WTmWCompanyId,
+                                                            WorkingTimeModelId = model.Key.WTmWModellId,
+                                                            WeeksOfWorkingTimeModel = model.Weeks.Select(weekelement => new WeekOfWorkingTimeModel
+                                                                                                                          {
+                                                                                                                              Week = weekelement.WTmWWeek - 1,
+                                                                                                                              DailyWorkingTimes = ExtractWeekDayWorkingTimes(weekelement)
+                                                                                                                          })
+                                                        }));
             }
 
             return result;
@@ -406,8 +406,8 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
                 var jobGroupToResses = context.WptJobGrpToResses.Where(x => x.WjReCompanyId == jobgroup.CompanyId)
                                               .Where(x => x.WjReJGrGroupId == jobgroup.JobgroupId);
 
-                var jobToRessGrp = context.WptJobToRessGrps.Where(x => x.WJtRCompanyId == jobgroup.CompanyId)
-                                          .Where(x => x.WJtRJobGrpId == jobgroup.JobgroupId);
+                var jobToRessGrps = context.WptJobToRessGrps.Where(x => x.WJtRCompanyId == jobgroup.CompanyId)
+                                           .Where(x => x.WJtRJobGrpId == jobgroup.JobgroupId);
 
 
                 var ressourcesFromDirectLinks = from r in jobGroupToResses
@@ -425,7 +425,7 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
                                                        };
 
 
-                var ressourcesFromIndirectLinks = from r in jobToRessGrp
+                var ressourcesFromIndirectLinks = from r in jobToRessGrps
                                                   join workRessource in aktiveRessources on new { comp = r.WJtRCompanyId, re = r.WJtRRessGrpId }
                                                                                         equals
                                                                                         new
@@ -480,9 +480,9 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
 
             // Each user gets its own context and its own try block, so a failure for one user is
             // logged and the remaining users are still processed.
-            var userNames = webAccessSyncs.GroupBy(x => x.Username).ToList();
+            var entriesByUserName = webAccessSyncs.GroupBy(x => x.Username).ToList();
             
-            foreach (var userNameWithEntries in userNames)
+            foreach (var userNameWithEntries in entriesByUserName)
             {
                 try
                 {
