@@ -42,16 +42,14 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
 
             using (var context = new VxsContext(connectionString))
             {
-                List<Company> companies = context.QCompanies
-                                                 .Where(x => x.AnspDied == false)
-                                                 .Select(x => new Company
-                                                 {
-                                                        CompanyId = x.CompCompId,
-                                                        Description = x.CompDescription1
-                                                 })
-                                                 .ToList();
-
-                return companies;
+                return context.QCompanies
+                              .Where(x => x.AnspDied == false)
+                              .Select(x => new Company
+                              {
+                                     CompanyId = x.CompCompId,
+                                     Description = x.CompDescription1
+                              })
+                              .ToList();
             }
         }
 
@@ -63,15 +61,14 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
 
             using (var context = new VxsContext(connectionString))
             {
-                var jobgroups = context.WptJobGroups.Where(x => x.WjGrWebAccessActive)
-                                       .Select(x => new Jobgroup
-                                                    {
-                                                        CompanyId = x.WjGrCompanyId,
-                                                        JobgroupId = x.WjGrGroupId,
-                                                        Description = x.WjGrDescription
-                                                    });
-
-                return jobgroups.ToList();
+                return context.WptJobGroups.Where(x => x.WjGrWebAccessActive)
+                              .Select(x => new Jobgroup
+                                           {
+                                               CompanyId = x.WjGrCompanyId,
+                                               JobgroupId = x.WjGrGroupId,
+                                               Description = x.WjGrDescription
+                                           })
+                              .ToList();
             }
         }
 
@@ -232,46 +229,44 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
                 throw new ArgumentNullException("weekelement");
             }
 
-            var dayOfWeekWorkingTimes = new List<DayOfWeekWorkingTimes>()
-                                        {
-                                            new DayOfWeekWorkingTimes
-                                            {
-                                                DayOfWeek = DayOfWeek.Sunday,
-                                                WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWSu)
-                                            },
-                                            new DayOfWeekWorkingTimes
-                                            {
-                                                DayOfWeek = DayOfWeek.Monday,
-                                                WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWMo)
-                                            },
-                                            new DayOfWeekWorkingTimes
-                                            {
-                                                DayOfWeek = DayOfWeek.Tuesday,
-                                                WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWTu)
-                                            },
-                                            new DayOfWeekWorkingTimes
-                                            {
-                                                DayOfWeek = DayOfWeek.Wednesday,
-                                                WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWWe)
-                                            },
-                                            new DayOfWeekWorkingTimes
-                                            {
-                                                DayOfWeek = DayOfWeek.Thursday,
-                                                WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWTh)
-                                            },
-                                            new DayOfWeekWorkingTimes
-                                            {
-                                                DayOfWeek = DayOfWeek.Friday,
-                                                WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWFr)
-                                            },
-                                            new DayOfWeekWorkingTimes
-                                            {
-                                                DayOfWeek = DayOfWeek.Saturday,
-                                                WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWSa)
-                                            }
-                                        };
-
-            return dayOfWeekWorkingTimes;
+            return new List<DayOfWeekWorkingTimes>()
+                   {
+                       new DayOfWeekWorkingTimes
+                       {
+                           DayOfWeek = DayOfWeek.Sunday,
+                           WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWSu)
+                       },
+                       new DayOfWeekWorkingTimes
+                       {
+                           DayOfWeek = DayOfWeek.Monday,
+                           WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWMo)
+                       },
+                       new DayOfWeekWorkingTimes
+                       {
+                           DayOfWeek = DayOfWeek.Tuesday,
+                           WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWTu)
+                       },
+                       new DayOfWeekWorkingTimes
+                       {
+                           DayOfWeek = DayOfWeek.Wednesday,
+                           WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWWe)
+                       },
+                       new DayOfWeekWorkingTimes
+                       {
+                           DayOfWeek = DayOfWeek.Thursday,
+                           WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWTh)
+                       },
+                       new DayOfWeekWorkingTimes
+                       {
+                           DayOfWeek = DayOfWeek.Friday,
+                           WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWFr)
+                       },
+                       new DayOfWeekWorkingTimes
+                       {
+                           DayOfWeek = DayOfWeek.Saturday,
+                           WorkingTimes = ConvertDatabaseValueToWorkingTimes(weekelement.WTmWSa)
+                       }
+                   };
         }
 
         [Pure]
@@ -601,8 +596,7 @@ namespace SYRATO.Jps2Access.Components.CommonDataAccess
                     }
                     catch (Exception e)
                     {
-                        var sync = webAccessSync;
-                        Logger.Warn(m => m("Für den Benutzer {0} konnte der Eintrag in WptWebAccessSync mit ID {1} nicht angelegt/aktualisiert werden.", sync.Username, sync.WebAccesSyncId), e);
+                        Logger.Warn(m => m("Für den Benutzer {0} konnte der Eintrag in WptWebAccessSync mit ID {1} nicht angelegt/aktualisiert werden.", webAccessSync.Username, webAccessSync.WebAccesSyncId), e);
                     }
                 }
             }
